@@ -1,0 +1,98 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+public class unity_car2 : MonoBehaviour {
+	public List<AxleInfo> axleInfos;
+    public float maxMotorTorque;
+	public float maxbrakeTorque;
+	public float maxSteeringAngle;
+	public GameObject wheels;
+    public GameObject wheels1;
+
+	 // Use this for initialization
+	void Start () {
+		// Scales the inspector value by mass once, e.g. 2 with mass 1500 gives 3000.
+		maxbrakeTorque = maxbrakeTorque * GetComponent<Rigidbody>().mass * 1f;
+	}
+	/// <summary>
+	/// Requires wheels and wheels1 to have matching child order, and every wheels child to carry a
+	/// WheelCollider.
+	/// </summary>
+	public void MoveTheTyres(){
+ 
+		if(wheels1 != null){
+			for (int i = 0; i < wheels1.transform.childCount; i++) {
+				Transform wheel = wheels1.transform.GetChild(i);
+				// rpm * 6 converts revolutions per minute to degrees per second (360/60), e.g. 100
+				// rpm over 0.02 s gives 12 degrees.
+				wheel.Rotate(wheels.transform.GetChild(i).GetComponent<WheelCollider>().rpm * 6 * Time.deltaTime, 0f, 0f);
+				}
+        }
+        
+		if(wheels1 != null){
+			for (int i = 0; i < 2; i++) {
+				Transform wheel = wheels1.transform.GetChild(i);
+				// Setting localRotation discards the spin from the first loop for the first two
+				// children, leaving only this step's roll on top of steering.
+				wheel.localRotation = Quaternion.Euler (0, wheels.transform.GetChild (i).GetComponent<WheelCollider> ().steerAngle, 0);
+				wheel.Rotate (wheels.transform.GetChild (i).GetComponent<WheelCollider> ().rpm * 6 * Time.deltaTime, 0, 0);
+			}
+		}
+	}
+	 public void FixedUpdate()
+    {
+							
+        float motor = maxMotorTorque * Input.GetAxis("Vertical");
+        float steering = maxSteeringAngle * Input.GetAxis("Horizontal");
+        foreach (AxleInfo axleInfo in axleInfos)
+        {
+				// Steering and motor torque are written only while their axis is nonzero, so the
+				// last value stays after release.
+				if(Input.GetAxis("Horizontal") > 0.0f || Input.GetAxis("Horizontal") < 0.0F){
+			    	if (axleInfo.steering)
+					{
+						axleInfo.leftFrontWheel.steerAngle = steering;
+						axleInfo.rightFrontWheel.steerAngle = steering;
+						
+					}
+					}	
+					if(Input.GetAxis("Vertical") > 0.0F || Input.GetAxis("Vertical") < 0.0F){	
+						if (axleInfo.motor)
+						{
+							axleInfo.leftBackWheel.motorTorque = motor;
+							axleInfo.rightBackWheel.motorTorque = motor;
+							axleInfo.leftFrontWheel.motorTorque = motor;
+							axleInfo.rightFrontWheel.motorTorque = motor;
+						}		
+				} 
+				if (axleInfo.brake)
+                     if(Input.GetKeyDown("s")){
+					    // Braking also zeroes motor torque; torque returns on the next step with
+					    // vertical input.
+					    axleInfo.leftBackWheel.brakeTorque = maxbrakeTorque;
+						axleInfo.rightBackWheel.brakeTorque = maxbrakeTorque;
+						axleInfo.leftFrontWheel.brakeTorque = maxbrakeTorque;
+						axleInfo.rightFrontWheel.brakeTorque = maxbrakeTorque;
+						axleInfo.leftBackWheel.motorTorque = 0;
+						axleInfo.rightBackWheel.motorTorque = 0;
+						axleInfo.leftFrontWheel.motorTorque = 0;
+						axleInfo.rightFrontWheel.motorTorque = 0;
+					}
+
+				if (axleInfo.brake)
+                if (Input.GetKeyUp("s")){
+					    axleInfo.leftBackWheel.brakeTorque = 0;
+						axleInfo.rightBackWheel.brakeTorque = 0;
+						axleInfo.leftFrontWheel.brakeTorque = 0;
+						axleInfo.rightFrontWheel.brakeTorque = 0;
+				}
+					
+					// Runs once per axle each step, so visual spin is applied axleInfos.Count
+					// times.
+					MoveTheTyres();
+			
+        }
+
+    }
+}
