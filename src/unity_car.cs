@@ -19,7 +19,7 @@ public class unity_car : MonoBehaviour {
 		
 		// Rotates only the back-right wheel's transform, once per frame while throttle is nonzero.
 		if(Input.GetAxis("Vertical") > 0.0F || Input.GetAxis("Vertical") < 0.0F){
-            backRight.transform.RotateAround(new Vector3(0,0,1),new Vector3 (0, 0, 0), 180);
+            backRight.transform.RotateAround(new Vector3 (0, 0, 0),new Vector3(0,0,1), 180);
             
         }
 

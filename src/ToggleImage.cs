@@ -1,0 +1,4 @@
+public class ToggleImage
+{
+    public static bool isForward;
+}
