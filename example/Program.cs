@@ -5,14 +5,7 @@ using System.Linq;
 using UnityEngine;
 
 int level = args.Length > 0 ? int.Parse(args[0]) : 1;
-Scenes.Launch();
-Scenes.Find<MainMenuControls>("MainMenu").OnPlay();
-Engine.Frame();
-
-LevelNoPassing selection = Scenes.Find<LevelNoPassing>("LevelSelection");
-if (level > 0) selection.LevelNo(level);
-selection.OnNext();
-Engine.Frame();
+Scenes.Play(level);
 if (Application.loadedLevel != 2)
 {
     Console.WriteLine($"level {level}: no level picked, still on level selection (scene {Application.loadedLevel})");

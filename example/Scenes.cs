@@ -31,6 +31,19 @@ public static class Scenes
         Engine.Frame();
     }
 
+    /// <summary>Launches, presses Play, picks level (none for 0) and Next, and runs the frame that loads what follows.</summary>
+    public static LevelNoPassing Play(int level)
+    {
+        Launch();
+        Find<MainMenuControls>("MainMenu").OnPlay();
+        Engine.Frame();
+        LevelNoPassing levels = Find<LevelNoPassing>("LevelSelection");
+        if (level > 0) levels.LevelNo(level);
+        levels.OnNext();
+        Engine.Frame();
+        return levels;
+    }
+
     public static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
     public static void Build(int index)
@@ -93,7 +106,10 @@ public static class Scenes
         SoundManager sounds = camera.AddComponent<SoundManager>();
         sounds.LevelComplete = new AudioClip("LevelComplete");
         sounds.TimeUp = new AudioClip("TimeUp");
-        camera.AddComponent<EVP.VehicleCameraController>();
+        EVP.VehicleCameraController follow = camera.AddComponent<EVP.VehicleCameraController>();
+        follow.smoothFollowSettings.distance = 10;
+        follow.smoothFollowSettings.height = 8;
+        follow.smoothFollowSettings.viewHeightRatio = 0.5f;
         camera.AddComponent<FixedTargets>().targets = Enumerable.Range(1, 6).Select(i => New("FixedTarget" + i).transform).ToArray();
 
         GameObject controls = New("ControlsManager");
