@@ -20,13 +20,18 @@ public class MainMenuControls : MonoBehaviour
 
     void Awake()
     {
-        // Runs only on first launch: it stores Sound as 1 and turns menu music on.
+        // First launch stores Sound as 1 and turns menu music on; a later launch applies the stored Sound.
         if (!PlayerPrefs.HasKey("Sound"))
         {
 
             SoundsOn.SetActive(true);
             PlayerPrefs.SetInt("Sound", 1);
             MainMenuCamera.GetComponent<AudioSource>().enabled = true;
+        }
+        else
+        {
+            SoundsOn.SetActive(PlayerPrefs.GetInt("Sound") == 1);
+            MainMenuCamera.GetComponent<AudioSource>().enabled = PlayerPrefs.GetInt("Sound") == 1;
         }
         MainMenuScreen.SetActive(true);
         Debug.Log(PlayerPrefs.GetInt("Sound"));

@@ -13,13 +13,18 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void LaterLaunchLeavesSoundAsItWas()
+    public void LaterLaunchKeepsTheStoredSoundAndAppliesIt()
     {
         PlayerPrefs.SetInt("Sound", 0);
         Scenes.Launch();
         Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
         Assert.False(Shown("SoundsOn"));
         Assert.False(Find<AudioSource>("MainMenuCamera").enabled);
+
+        PlayerPrefs.SetInt("Sound", 1);
+        Scenes.Launch();
+        Assert.True(Shown("SoundsOn"));
+        Assert.True(Find<AudioSource>("MainMenuCamera").enabled);
     }
 
     [Fact]
