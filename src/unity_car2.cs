@@ -67,9 +67,9 @@ public class unity_car2 : MonoBehaviour {
 						}		
 				} 
 				if (axleInfo.brake)
-                     if(Input.GetKeyDown("s")){
-					    // Braking also zeroes motor torque; torque returns on the next step with
-					    // vertical input.
+                     if(Input.GetKey("s")){
+					    // Read as held, not as a key event, since a frame may run no physics step.
+					    // While s is held, braking also zeroes motor torque.
 					    axleInfo.leftBackWheel.brakeTorque = maxbrakeTorque;
 						axleInfo.rightBackWheel.brakeTorque = maxbrakeTorque;
 						axleInfo.leftFrontWheel.brakeTorque = maxbrakeTorque;
@@ -81,7 +81,7 @@ public class unity_car2 : MonoBehaviour {
 					}
 
 				if (axleInfo.brake)
-                if (Input.GetKeyUp("s")){
+                if (!Input.GetKey("s")){
 					    axleInfo.leftBackWheel.brakeTorque = 0;
 						axleInfo.rightBackWheel.brakeTorque = 0;
 						axleInfo.leftFrontWheel.brakeTorque = 0;

@@ -171,18 +171,20 @@ namespace UnityEngine
     public static class Input
     {
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        static readonly HashSet<string> down = new HashSet<string>(), up = new HashSet<string>();
+        static readonly HashSet<string> down = new HashSet<string>(), up = new HashSet<string>(), held = new HashSet<string>();
         /// <summary>The device's tilt; the host sets it.</summary>
         public static Vector3 acceleration;
 
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0;
         public static bool GetKeyDown(string name) => down.Contains(name);
         public static bool GetKeyUp(string name) => up.Contains(name);
+        public static bool GetKey(string name) => held.Contains(name);
 
-        // The host's part: an axis holds until set again; a key press or release lasts one frame.
+        // The host's part: an axis holds until set again; a key press or release lasts one frame,
+        // and a key is held from its press to its release.
         public static void SetAxis(string axisName, float value) => axes[axisName] = value;
-        public static void PressKey(string name) => down.Add(name);
-        public static void ReleaseKey(string name) => up.Add(name);
+        public static void PressKey(string name) { down.Add(name); held.Add(name); }
+        public static void ReleaseKey(string name) { up.Add(name); held.Remove(name); }
 
         internal static void EndFrame()
         {
@@ -193,6 +195,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             EndFrame();
+            held.Clear();
             axes.Clear();
             acceleration = new Vector3();
         }

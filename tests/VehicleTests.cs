@@ -45,6 +45,17 @@ public class VehicleTests : GameTest
         Assert.Equal(0, axle.leftBackWheel.brakeTorque);
         Assert.Equal(400, axle.leftBackWheel.motorTorque);
 
+        // s released on a frame with no physics step (paused) still releases the brake.
+        PauseScreen pause = Find<PauseScreen>("ScreenManager");
+        Input.PressKey("s");
+        Engine.Frame();
+        pause.OnPause();
+        Input.ReleaseKey("s");
+        Engine.Frame();
+        pause.OnResume();
+        Engine.Frame();
+        Assert.Equal(0, axle.leftBackWheel.brakeTorque);
+
         axle.leftBackWheel.rpm = 100;
         Engine.Frame();
         Assert.NotEqual(Quaternion.identity, truck.wheels1.transform.GetChild(2).rotation);
