@@ -9,6 +9,7 @@ public class unity_car2 : MonoBehaviour {
 	public float maxSteeringAngle;
 	public GameObject wheels;
     public GameObject wheels1;
+	float[] frontRoll = new float[2];
 
 	 // Use this for initialization
 	void Start () {
@@ -33,10 +34,10 @@ public class unity_car2 : MonoBehaviour {
 		if(wheels1 != null){
 			for (int i = 0; i < 2; i++) {
 				Transform wheel = wheels1.transform.GetChild(i);
-				// Setting localRotation discards the spin from the first loop for the first two
-				// children, leaving only this step's roll on top of steering.
-				wheel.localRotation = Quaternion.Euler (0, wheels.transform.GetChild (i).GetComponent<WheelCollider> ().steerAngle, 0);
-				wheel.Rotate (wheels.transform.GetChild (i).GetComponent<WheelCollider> ().rpm * 6 * Time.deltaTime, 0, 0);
+				// Setting localRotation replaces the first loop's turn of the first two children with
+				// their roll so far on top of steering.
+				frontRoll[i] += wheels.transform.GetChild (i).GetComponent<WheelCollider> ().rpm * 6 * Time.deltaTime;
+				wheel.localRotation = Quaternion.Euler (frontRoll[i], wheels.transform.GetChild (i).GetComponent<WheelCollider> ().steerAngle, 0);
 			}
 		}
 	}
@@ -88,11 +89,8 @@ public class unity_car2 : MonoBehaviour {
 						axleInfo.rightFrontWheel.brakeTorque = 0;
 				}
 					
-					// Runs once per axle each step, so visual spin is applied axleInfos.Count
-					// times.
-					MoveTheTyres();
-			
         }
+        MoveTheTyres();
 
     }
 }
