@@ -92,7 +92,7 @@ public class LevelSelection : MonoBehaviour
     /// <summary>
     /// Pauses the game once Timer2.seconds reaches zero or below.
     /// </summary>
-    public void abc() {
+    public void OnTimeUp() {
         if (Timer2.seconds <= 0)
         {
             Debug.Log("in ABC");

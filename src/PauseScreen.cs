@@ -14,7 +14,7 @@ public class PauseScreen : MonoBehaviour {
 	public Button ButtonsLR;
 	private Color color;
 	public AudioClip ButtonClicks;
-	private Timer2 Timeupscreen;
+	private Timer2 timer;
 	public static GameObject isActiveInHeirarchy=null;
 	public static bool temp;
 	private SoundManager soundmanager;
@@ -23,13 +23,13 @@ public class PauseScreen : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Timeupscreen = GameObject.Find ("Timer").GetComponent <Timer2> ();
+		timer = GameObject.Find ("Timer").GetComponent <Timer2> ();
 		soundmanager = GameObject.Find ("MainCamera").GetComponent<SoundManager> ();
 		uihandler = GameObject.Find ("ControlsManager").GetComponent<UIhandler> ();
 		Debug.Log ("GamePlay Scene,Pause Screen ,Start Method");
 	}
 
-	public void abc(){
+	public void OnTimeUp(){
 		Debug.Log ("in ABC");
 
 

@@ -28,8 +28,8 @@ public class Timer2 : MonoBehaviour
         if (seconds <= 0)
         {
             timeUp = true;
-            pauseScreen.abc();
-            levelSelection.abc();
+            pauseScreen.OnTimeUp();
+            levelSelection.OnTimeUp();
         }
     }
 }
