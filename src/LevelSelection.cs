@@ -40,7 +40,7 @@ public class LevelSelection : MonoBehaviour
 
     public GameObject GamePlayCamera;
     EVP.VehicleCameraController VCC;
-    PauseScreen pauScree;
+    PauseScreen pauseScreen;
     UIhandler uihandler;
 
 
@@ -57,7 +57,7 @@ public class LevelSelection : MonoBehaviour
         // These objects are found by name, so renaming ControlsManager, ScreenManager or
         // MainCamera breaks Start.
         uihandler = GameObject.Find("ControlsManager").GetComponent<UIhandler>();
-        pauScree = GameObject.Find("ScreenManager").GetComponent<PauseScreen>();
+        pauseScreen = GameObject.Find("ScreenManager").GetComponent<PauseScreen>();
 
 
         Debug.Log("GamePlay Scene,LevelSelection,Start Method");
@@ -72,17 +72,17 @@ public class LevelSelection : MonoBehaviour
         if (PlayerPrefs.GetString("SelectedControl") == "Steering")
         {
             uihandler.VC.steerInput = uihandler.steeringInput;
-            pauScree.OnClickSteering();
+            pauseScreen.OnClickSteering();
            
         }
         if (PlayerPrefs.GetString("SelectedControl") == "Buttons")
         {
-            pauScree.OnClickButtonsLeftRight();
+            pauseScreen.OnClickButtonsLeftRight();
            
         }
         if (PlayerPrefs.GetString("SelectedControl") == "Tilt")
         {
-            pauScree.OnClickTilt();
+            pauseScreen.OnClickTilt();
             uihandler.VC.steerInput = uihandler.steeringInput;
         }
 

@@ -100,10 +100,10 @@ public class MainMenuControls : MonoBehaviour
         SceneManager.LoadScene(1);
     }
 
-    public void OnExitScreen(string temp)
+    public void OnExitScreen(string answer)
     {
         // Any value other than "Yes" closes the dialog and returns to the menu.
-        if (temp == "Yes")
+        if (answer == "Yes")
         {
             ClickSound();
             Application.Quit();
@@ -118,10 +118,10 @@ public class MainMenuControls : MonoBehaviour
 
     }
 
-    public void MainMenu_Buttons(string temp)
+    public void MainMenu_Buttons(string button)
     {
         // Unmatched strings do nothing; Restore plays no click.
-        switch (temp)
+        switch (button)
         {
             case "Restore":
                 break;

@@ -34,7 +34,7 @@ public class Movement : MonoBehaviour
 	Vector3 trans = new Vector3(horizontal, 0, 1);
 	Quaternion newRotation = Quaternion.LookRotation(trans, new Vector3(horizontal,0,0.01f));
 	// Moves a fraction turnSmoothing * deltaTime toward the target, e.g. 5 * 0.02 = 0.1 per step.
-	Quaternion newRotation1 = Quaternion.Lerp(rigidbody.rotation, newRotation, turnSmoothing * Time.deltaTime);
-	rigidbody.MoveRotation(newRotation1);
+	Quaternion smoothedRotation = Quaternion.Lerp(rigidbody.rotation, newRotation, turnSmoothing * Time.deltaTime);
+	rigidbody.MoveRotation(smoothedRotation);
 	}
 }
