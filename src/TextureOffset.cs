@@ -14,7 +14,6 @@ public class TextureOffset : MonoBehaviour {
 	    // The offset grows with time without wrapping; it scrolls the texture along U at
 	    // scrollSpeed units per second.
 	    float offset = Time.time * scrollSpeed;
-	    float offset2 = Time.time * scrollSpeed2;
 	    rend.material.mainTextureOffset = new Vector2(offset, 0);
 	}
 }

@@ -14,7 +14,7 @@ public class unity_car2 : MonoBehaviour {
 	 // Use this for initialization
 	void Start () {
 		// Scales the inspector value by mass once, e.g. 2 with mass 1500 gives 3000.
-		maxbrakeTorque = maxbrakeTorque * GetComponent<Rigidbody>().mass * 1f;
+		maxbrakeTorque = maxbrakeTorque * GetComponent<Rigidbody>().mass;
 	}
 	/// <summary>
 	/// Requires wheels and wheels1 to have matching child order, and every wheels child to carry a
